@@ -90,7 +90,7 @@ namespace AvsDotNetGuiCtl
             NumericUpDown opacity = new NumericUpDown { Name = "opacity", Tag = "不透明度(%)", Maximum = 100, Value = (decimal)Math.Round(o.Property.Opacity * 100) };
             using (Form f = DialogForm("注釈のプロパティ", Row("type", "種類", o.Type.ToString(), false),
                 Row("author", "作成者", o.Author, true), Row("subject", "タイトル", o.Subject, true), Row("text", "テキスト", o.Property.Text, true),
-                Row("color", "色 (RRGGBB)", ColorTranslator.ToHtml(ColorTranslator.FromWin32(o.Property.Color)).TrimStart('#'), true), opacity))
+                Row("color", "色 (RRGGBB)", (o.Property.Color & 0xff).ToString("X2") + ((o.Property.Color >> 8) & 0xff).ToString("X2") + ((o.Property.Color >> 16) & 0xff).ToString("X2"), true), opacity))
             {
                 if (f.ShowDialog(this) != DialogResult.OK) return;
                 doc.Record();
