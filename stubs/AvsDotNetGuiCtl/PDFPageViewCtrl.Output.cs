@@ -181,10 +181,14 @@ namespace AvsDotNetGuiCtl
                     PdfPage page = outDoc.AddPage(src.Pages[pd.Source - 1]);
                     page.Rotate = pd.Rotation;
                     page.Elements.Remove("/Annots");
-                    if (pd.Objects.Count == 0) continue;
+                }
+                // annotations after all pages, so that a link can name any page
+                for (int i = 0; i < doc.Pages.Count; i++)
+                {
+                    if (doc.Pages[i].Objects.Count == 0) continue;
                     PdfArray annots = new PdfArray(outDoc);
-                    foreach (AvsObject o in pd.Objects) annots.Elements.Add(PdfAnnotationWriter.Write(outDoc, pd, o));
-                    page.Elements["/Annots"] = annots;
+                    foreach (AvsObject o in doc.Pages[i].Objects) annots.Elements.Add(PdfAnnotationWriter.Write(outDoc, doc.Pages[i], o));
+                    outDoc.Pages[i].Elements["/Annots"] = annots;
                 }
                 outDoc.Info.Title = doc.Title; outDoc.Info.Author = doc.Author;
                 outDoc.Info.Subject = doc.Subject; outDoc.Info.Keywords = doc.Keywords;

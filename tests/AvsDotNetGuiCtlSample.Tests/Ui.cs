@@ -115,5 +115,23 @@ namespace AvsDotNetGuiCtlSample.Tests
             File.WriteAllBytes(path, b.Build());
             return path;
         }
+    
+        public static IEnumerable<Control> All(Control c)
+        {
+            return c.Controls.Cast<Control>().SelectMany(k => new[] { k }.Concat(All(k)));
+        }
+
+        /// <summary>Answers a save dialog with a path and a filter (from 1), and a confirmation with Yes.</summary>
+        public static Action<Form> SaveAs(string path, int filterIndex = 0)
+        {
+            return f =>
+            {
+                if (f.GetType().Name != "DialogForm") { f.DialogResult = DialogResult.Yes; return; }
+                var combos = All(f).OfType<ComboBox>().Where(c => c.GetType() == typeof(ComboBox)).ToList();
+                if (filterIndex > 0) combos[0].SelectedIndex = filterIndex - 1;
+                combos[1].Text = path;
+                All(f).OfType<Button>().First(b => b.Text == "Save").PerformClick();
+            };
+        }
     }
 }
