@@ -220,3 +220,35 @@ namespace AvsDotNetGuiCtlSample.Tests
         }
     }
 }
+namespace AvsDotNetGuiCtlSample.Tests
+{
+    public class PrintTests
+    {
+        [Fact]
+        public void PrintShowsTheDialogAndPrintsThePages()
+        {
+            Ui.Run(ui =>
+            {
+                ui.Open(Ui.MakePdf("printed page one", "two"));
+                Assert.True(ui.Enabled("printButton"));
+                var texts = ui.Modal(() => ui.Click("printMenuItem"), f => f.DialogResult = DialogResult.Cancel);
+                Assert.Contains(texts, t => t.StartsWith("Print|"));
+                // cups-pdf (see the README) writes each job as a PDF into ~/PDF
+                string outDir = Path.Combine(Environment.GetEnvironmentVariable("HOME"), "PDF");
+                Directory.CreateDirectory(outDir);
+                var before = Directory.GetFiles(outDir);
+                ui.Modal(() => ui.Click("printButton"), f => Ui.All(f).OfType<Button>().First(b => b.Text == "OK").PerformClick());
+                string printed = null;
+                for (int i = 0; i < 300 && printed == null; i++, System.Threading.Thread.Sleep(100))
+                    printed = Directory.GetFiles(outDir).Except(before).FirstOrDefault();
+                Assert.NotNull(printed);
+                System.Threading.Thread.Sleep(1000);
+                using (PdfDocument d = PdfDocument.Open(printed))
+                {
+                    Assert.Equal(2, d.NumberOfPages);
+                    Assert.Contains("printed", d.GetPage(1).Text);
+                }
+            });
+        }
+    }
+}
