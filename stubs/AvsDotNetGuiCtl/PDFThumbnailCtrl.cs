@@ -22,6 +22,7 @@ namespace AvsDotNetGuiCtl
         PdfDoc doc;
         int current, anchor;
         readonly SortedSet<int> selected = new SortedSet<int>();
+        ContextMenuStrip menu;
 
         public PDFThumbnailCtrl()
         {
@@ -126,7 +127,8 @@ namespace AvsDotNetGuiCtl
         {
             base.OnMouseUp(e);
             if (e.Button != MouseButtons.Right || (ContextMenuC != null && ContextMenuC(e.Location) == 0)) return;
-            ContextMenuStrip menu = new ContextMenuStrip();
+            if (menu != null) menu.Dispose();
+            menu = new ContextMenuStrip();
             menu.Items.Add("右に回転", null, (s, a) => RotatePages(90)).Enabled = selected.Count > 0 && CanModifyPage;
             menu.Items.Add("左に回転", null, (s, a) => RotatePages(270)).Enabled = selected.Count > 0 && CanModifyPage;
             menu.Items.Add("切り取り", null, (s, a) => Cut()).Enabled = CanCut;
