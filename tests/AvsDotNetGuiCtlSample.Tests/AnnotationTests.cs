@@ -268,5 +268,33 @@ namespace AvsDotNetGuiCtlSample.Tests
                 Assert.Equal(2, ui.View.CurrentPageNumber);
             });
         }
+    
+        [Fact]
+        public void ObjectIdsFollowPageOrderAndANewChangeClearsRedo()
+        {
+            Ui.Run(ui =>
+            {
+                ui.Open(Ui.MakePdf("ids", "two"));
+                var o = new AvsObject();
+                o.Coordinates.Add(new Point(1000, 1000));
+                string a = ui.View.CreateObject(AvsSelectMode.AVS_SELECT_MODE_ANNOT_NOTE, 1, 0, o);
+                string b = ui.View.CreateObject(AvsSelectMode.AVS_SELECT_MODE_ANNOT_RECT, 2, 0, o);
+                string c = ui.View.CreateObject(AvsSelectMode.AVS_SELECT_MODE_ANNOT_OVAL, 1, 0, o);
+                Assert.Equal(a, ui.View.GetNextObjectId(1, ""));
+                Assert.Equal(c, ui.View.GetNextObjectId(1, a));
+                Assert.Equal("", ui.View.GetNextObjectId(1, c));
+                Assert.Equal("", ui.View.GetNextObjectId(1, b));
+                ui.View.DeleteObjects(new ArrayList { a });
+                Assert.Equal(c, ui.View.GetNextObjectId(1, ""));
+                Mouse(ui, ui.View, "OnMouseDown", MouseButtons.Left, 300, 700);
+                ui.Click("undoMenuItem");
+                Assert.Equal(a, ui.View.GetNextObjectId(1, ""));
+                ui.Click("undoMenuItem");
+                Assert.Equal(1, ui.View.GetObjectCount(1));
+                Assert.True(ui.Enabled("redoMenuItem"));
+                ui.View.CreateObject(AvsSelectMode.AVS_SELECT_MODE_ANNOT_LINE, 1, 0, o);
+                Assert.False(ui.Enabled("redoMenuItem"));
+            });
+        }
     }
 }

@@ -127,7 +127,7 @@ namespace AvsDotNetGuiCtlSample.Tests
             });
         }
 
-        static string Protected(string user, bool permit)
+        static string Protected(string user, bool permit, bool print = false)
         {
             string path = Ui.TempFile(".pdf");
             using (var doc = PdfSharp.Pdf.IO.PdfReader.Open(Ui.MakePdf("secret"), PdfSharp.Pdf.IO.PdfDocumentOpenMode.Modify))
@@ -136,6 +136,7 @@ namespace AvsDotNetGuiCtlSample.Tests
                 s.UserPassword = user;
                 s.OwnerPassword = "owner";
                 s.PermitPrint = s.PermitModifyDocument = s.PermitAnnotations = s.PermitAssembleDocument = permit;
+                s.PermitPrint |= print;
                 doc.Save(path);
             }
             return path;
@@ -173,6 +174,18 @@ namespace AvsDotNetGuiCtlSample.Tests
                 Assert.True(ui.View.IsOpen);
                 Assert.False(ui.View.IsLockedByOwnerPassword);
                 Assert.True(ui.View.CanModifyPage);
+            });
+        }
+    
+        [Fact]
+        public void EachPermissionBitGovernsItsOwnCommands()
+        {
+            Ui.Run(ui =>
+            {
+                ui.Open(Protected("", false, print: true));
+                Assert.True(ui.View.IsLockedByOwnerPassword);
+                Assert.True(ui.Enabled("printMenuItem"));
+                Assert.False(ui.View.CanModifyAnnotation || ui.View.CanModifyPage);
             });
         }
     }
