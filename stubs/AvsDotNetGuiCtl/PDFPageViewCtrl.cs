@@ -13,7 +13,7 @@ using System.Windows.Forms;
 
 namespace AvsDotNetGuiCtl
 {
-    public partial class PDFPageViewCtrl : UserControl
+    public partial class PDFPageViewCtrl : PdfControlBase
     {
         public delegate int ContextMenuCEventHandler(ValueType point);
         public delegate int MouseCEventHandler(AvsMouseBtnType btnType, int nFlags, ValueType point);
@@ -57,11 +57,6 @@ namespace AvsDotNetGuiCtl
 
         public PDFPageViewCtrl()
         {
-            DoubleBuffered = true;
-            ResizeRedraw = true;
-            AutoScroll = true;
-            SetStyle(ControlStyles.Selectable, true);
-            TabStop = true;
             BackgroundColor = Color.Gray;
             HilightTextColor = Color.Orange;
             SearchedAllColor = Color.Yellow;
@@ -69,16 +64,11 @@ namespace AvsDotNetGuiCtl
         }
 
         // ---- plain settings ----
-        public string UserPassword { get; set; } = "";
-        public string OwnerPassword { get; set; } = "";
-        public int SecurityPermissionFlag { get; set; }
-        public int CtrlStyle { get; set; }
         public Color HilightTextColor { get; set; }
         public Color SearchedAllColor { get; set; }
         public Color TextSelectedColor { get; set; }
         public bool PageShadow { get; set; } = true;
         public int SearchStartPage { get; set; }
-        public Color BackgroundColor { get { return BackColor; } set { BackColor = value; } }
         public int SelectModeOption { get; private set; }
 
         // ---- document ----
@@ -758,7 +748,6 @@ namespace AvsDotNetGuiCtl
         }
 
         // ---- edit commands ----
-        public bool HasFocus { get { return ContainsFocus; } }
         public bool CanUndo { get { return doc != null && doc.CanUndo; } }
         public bool CanRedo { get { return doc != null && doc.CanRedo; } }
         public bool CanCut { get { return selIds.Count > 0 && CanModifyAnnotation; } }
@@ -824,18 +813,6 @@ namespace AvsDotNetGuiCtl
             menu.Show(this, at);
         }
 
-        // ---- drop ----
-        protected override void OnDragEnter(DragEventArgs e)
-        {
-            base.OnDragEnter(e);
-            if (e.Data.GetDataPresent(DataFormats.FileDrop)) e.Effect = DragDropEffects.Copy;
-        }
-
-        protected override void OnDragDrop(DragEventArgs e)
-        {
-            base.OnDragDrop(e);
-            string[] files = e.Data.GetData(DataFormats.FileDrop) as string[];
-            if (files != null && files.Length > 0) OpenDocument(files[0], "");
-        }
+        protected override void OpenDroppedFile(string path) { OpenDocument(path, ""); }
     }
 }

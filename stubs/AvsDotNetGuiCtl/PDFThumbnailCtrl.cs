@@ -9,7 +9,7 @@ using System.Windows.Forms;
 
 namespace AvsDotNetGuiCtl
 {
-    public class PDFThumbnailCtrl : UserControl
+    public class PDFThumbnailCtrl : PdfControlBase
     {
         public delegate int ContextMenuCEventHandler(ValueType point);
         public delegate void PageTurnedEventHandler(int pageNumber);
@@ -24,23 +24,8 @@ namespace AvsDotNetGuiCtl
         readonly SortedSet<int> selected = new SortedSet<int>();
         ContextMenuStrip menu;
 
-        public PDFThumbnailCtrl()
-        {
-            DoubleBuffered = true;
-            ResizeRedraw = true;
-            AutoScroll = true;
-            SetStyle(ControlStyles.Selectable, true);
-            TabStop = true;
-        }
-
-        public string UserPassword { get; set; } = "";
-        public string OwnerPassword { get; set; } = "";
-        public int SecurityPermissionFlag { get; set; }
-        public int CtrlStyle { get; set; }
         public Color TextColor { get; set; } = Color.Black;
         public int ThumbnailSize { get; set; } = 82;
-        public Color BackgroundColor { get { return BackColor; } set { BackColor = value; } }
-        public bool HasFocus { get { return ContainsFocus; } }
         public int SelectedPageCount { get { return selected.Count; } }
         int PageCount { get { return doc == null ? 0 : doc.Pages.Count; } }
         int CellHeight { get { return ThumbnailSize + 24; } }
@@ -139,17 +124,9 @@ namespace AvsDotNetGuiCtl
             menu.Show(this, e.Location);
         }
 
-        protected override void OnDragEnter(DragEventArgs e)
+        protected override void OpenDroppedFile(string path)
         {
-            base.OnDragEnter(e);
-            if (e.Data.GetDataPresent(DataFormats.FileDrop)) e.Effect = DragDropEffects.Copy;
-        }
-
-        protected override void OnDragDrop(DragEventArgs e)
-        {
-            base.OnDragDrop(e);
-            string[] files = e.Data.GetData(DataFormats.FileDrop) as string[];
-            PdfDoc d = files == null || files.Length == 0 ? null : PdfDoc.Open(files[0], "", UserPassword, OwnerPassword);
+            PdfDoc d = PdfDoc.Open(path, "", UserPassword, OwnerPassword);
             if (d == null) return;
             if (doc != null) doc.Close();
             Attach(d);
