@@ -246,10 +246,7 @@ namespace AvsDotNetGuiCtl
             Rectangle area = new Rectangle(0, 0, Math.Max(1, (int)Math.Round(p.DisplayWidth * s)), Math.Max(1, (int)Math.Round(p.DisplayHeight * s)));
             if (!clip.IsEmpty)
                 using (var m = PageRenderer.PageMatrix(p, 0, 0, s))
-                {
-                    PointF[] c = PageRenderer.Map(m, PageRenderer.Corners(clip));
-                    area.Intersect(Rectangle.Round(RectangleF.FromLTRB(c.Min(q => q.X), c.Min(q => q.Y), c.Max(q => q.X), c.Max(q => q.Y))));
-                }
+                    area.Intersect(Rectangle.Round(PageRenderer.PixelBounds(m, clip)));
             Bitmap bmp = new Bitmap(Math.Max(1, area.Width), Math.Max(1, area.Height), PixelFormat.Format24bppRgb);
             bmp.SetResolution(dpi, dpi);
             using (Graphics g = Graphics.FromImage(bmp))

@@ -3,12 +3,10 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
-using System.ComponentModel;
 using System.Diagnostics;
 using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 
 namespace AvsDotNetGuiCtl
@@ -547,8 +545,7 @@ namespace AvsDotNetGuiCtl
             using (Matrix m = MatrixOf(pageNumber))
                 for (int i = p.Objects.Count - 1; i >= 0; i--)
                 {
-                    PointF[] box = PageRenderer.Map(m, PageRenderer.Corners(AvsObjectKinds.Bounds(p.Objects[i])));
-                    RectangleF r = RectangleF.FromLTRB(box.Min(q => q.X), box.Min(q => q.Y), box.Max(q => q.X), box.Max(q => q.Y));
+                    RectangleF r = PageRenderer.PixelBounds(m, AvsObjectKinds.Bounds(p.Objects[i]));
                     r.Inflate(3, 3);
                     if (r.Contains(client)) return p.Objects[i];
                 }
@@ -657,7 +654,6 @@ namespace AvsDotNetGuiCtl
                 default:
                     if (IsAnnotMode && startPage != 0)
                     {
-                        PdfPageData p = Page(startPage);
                         AddDrawn(startPage, new List<Point> { ClientToUnrotated(startPage, dragStart), ClientToUnrotated(startPage, e.Location) });
                     }
                     break;

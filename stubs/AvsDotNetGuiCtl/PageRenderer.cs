@@ -102,6 +102,13 @@ namespace AvsDotNetGuiCtl
             return new[] { new PointF(r.Left, r.Top), new PointF(r.Right, r.Top), new PointF(r.Right, r.Bottom), new PointF(r.Left, r.Bottom) };
         }
 
+        /// <summary>The pixel bounds of a logical rectangle of the page's unrotated frame.</summary>
+        public static RectangleF PixelBounds(Matrix m, RectangleF logical)
+        {
+            PointF[] c = Map(m, Corners(logical));
+            return RectangleF.FromLTRB(c.Min(q => q.X), c.Min(q => q.Y), c.Max(q => q.X), c.Max(q => q.Y));
+        }
+
         /// <summary>Draws the page with its top-left at (left, top), s pixels per logical unit.</summary>
         public static void Draw(Graphics g, PdfPageData p, float left, float top, float s, PageMarks marks)
         {
@@ -144,9 +151,7 @@ namespace AvsDotNetGuiCtl
             AvsObjectProperty pr = o.Property;
             Color color = AvsObjectKinds.ToColor(pr.Color, pr.Opacity);
             PointF[] pts = Map(m, o.Coordinates.Select(c => (PointF)c));
-            Rectangle bounds = AvsObjectKinds.Bounds(o);
-            PointF[] box = Map(m, Corners(bounds));
-            RectangleF pix = RectangleF.FromLTRB(box.Min(q => q.X), box.Min(q => q.Y), box.Max(q => q.X), box.Max(q => q.Y));
+            RectangleF pix = PixelBounds(m, AvsObjectKinds.Bounds(o));
             using (Pen pen = new Pen(color, Math.Max(1, 14 * s)))
             using (Brush fill = new SolidBrush(AvsObjectKinds.ToColor(pr.FillColor, pr.Opacity)))
             {

@@ -298,7 +298,6 @@ namespace AvsDotNetGuiCtl
             o.Subject = Str(pdf, d, "Subj") ?? "";
             o.Property.Color = ColorRef(Nums(pdf, d, "C"), o.Property.Color);
             o.Property.FillColor = ColorRef(Nums(pdf, d, "IC"), o.Property.FillColor);
-            double[] ca = new double[0];
             IToken cat;
             if (d.TryGet(NameToken.Create("CA"), out cat) && Resolve(pdf, cat) is NumericToken) o.Property.Opacity = (float)((NumericToken)Resolve(pdf, cat)).Double;
             string da = Str(pdf, d, "DA");
