@@ -1062,7 +1062,7 @@ namespace AvsDotNetGuiCtlSample
             this.undoButton.Name = "undoButton";
             this.undoButton.Size = new System.Drawing.Size(23, 22);
             this.undoButton.Text = "toolStripButton5";
-            this.undoButton.ToolTipText = "やり直し";
+            this.undoButton.ToolTipText = "元に戻す";
             this.undoButton.Click += new System.EventHandler(this.undoMenuItem_Click);
             // 
             // redoButton
@@ -1073,7 +1073,7 @@ namespace AvsDotNetGuiCtlSample
             this.redoButton.Name = "redoButton";
             this.redoButton.Size = new System.Drawing.Size(23, 22);
             this.redoButton.Text = "toolStripButton6";
-            this.redoButton.ToolTipText = "元に戻す";
+            this.redoButton.ToolTipText = "やり直し";
             this.redoButton.Click += new System.EventHandler(this.redoMenuItem_Click);
             // 
             // toolStripSeparator12

@@ -377,6 +377,9 @@ namespace AvsDotNetGuiCtl
             float byWidth = (ClientSize.Width - SystemInformation.VerticalScrollBarWidth - Gap * (spread.Length + 1)) / w * 100;
             float byHeight = (ClientSize.Height - 2 * Gap) / h * 100;
             SetZoom(viewMode == AvsViewMode.AVS_VIEW_MODE_PAGEWIDTH ? byWidth : viewMode == AvsViewMode.AVS_VIEW_MODE_PAGEHEIGHT ? byHeight : Math.Min(byWidth, byHeight));
+            // rows share one centre line, put in the middle of the view (Mono's client area takes in the scroll bar),
+            // so that a wider row elsewhere does not push the current one out of sight
+            AutoScrollPosition = new Point((AutoScrollMinSize.Width - ClientSize.Width + SystemInformation.VerticalScrollBarWidth) / 2, -AutoScrollPosition.Y);
         }
 
         // ---- view history ----
@@ -419,7 +422,12 @@ namespace AvsDotNetGuiCtl
             return new LogicalPoint(d.X, d.Y, n);
         }
 
-        public LogicalPoint GetCursorPosition() { return ClientToLogical(PointToClient(Cursor.Position)); }
+        /// <summary>The pointer's place on a page; page 0 while it is not over the shown view.</summary>
+        public LogicalPoint GetCursorPosition()
+        {
+            Point p = PointToClient(Cursor.Position);
+            return Visible && ClientRectangle.Contains(p) ? ClientToLogical(p) : new LogicalPoint(0, 0, 0);
+        }
 
         /// <summary>A client rectangle in page n's displayed frame, cut to the page.</summary>
         public object ClientToLogicalRect(int pageNumber, Rectangle rect)

@@ -131,7 +131,18 @@ namespace AvsDotNetGuiCtl
                     g.TranslateTransform(at[0].X, at[0].Y);
                     g.RotateTransform(p.Rotation);
                     using (Font f = new Font(FontFamily.GenericSansSerif, px, GraphicsUnit.Pixel))
-                        g.DrawString(w.Text, f, Brushes.Black, 0, -px * 0.9f, StringFormat.GenericTypographic);
+                    {
+                        // the substitute font is not as wide as the PDF's: its letters are spaced to fill the word's box
+                        // (libgdiplus does not stretch drawn text)
+                        StringFormat t = StringFormat.GenericTypographic;
+                        float width = g.MeasureString(w.Text, f, PointF.Empty, t).Width, x = 0;
+                        float spread = width > 0 ? w.Box.Width * s / width : 1;
+                        foreach (char c in w.Text)
+                        {
+                            g.DrawString(c.ToString(), f, Brushes.Black, x * spread, -px * 0.9f, t);
+                            x += g.MeasureString(c.ToString(), f, PointF.Empty, t).Width;
+                        }
+                    }
                     g.Restore(st);
                 }
                 foreach (AvsObject o in p.Objects)
@@ -194,7 +205,7 @@ namespace AvsDotNetGuiCtl
                         if (o.Type == AvsSelectMode.AVS_SELECT_MODE_ANNOT_CALLOUT && pts.Length >= 5)
                             g.DrawLines(pen, new[] { pts[0], pts[4], pts[3] });
                         if (AvsObjectKinds.HasText(o.Type) && pr.FontSize * s > 0.5f)
-                            using (Font f = new Font(FontFamily.GenericSansSerif, pr.FontSize * 1000f / 72 * s, (FontStyle)pr.FontStyle, GraphicsUnit.Pixel))
+                            using (Font f = new Font(pr.FontName ?? "", pr.FontSize * 1000f / 72 * s, (FontStyle)pr.FontStyle, GraphicsUnit.Pixel))
                             using (Brush tb = new SolidBrush(ColorTranslator.FromWin32(pr.FontColor)))
                                 g.DrawString(pr.Text, f, tb, pix);
                         break;

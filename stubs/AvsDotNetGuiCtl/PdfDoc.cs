@@ -10,6 +10,8 @@ using System.Linq;
 using UglyToad.PdfPig;
 using UglyToad.PdfPig.Actions;
 using UglyToad.PdfPig.Annotations;
+using UglyToad.PdfPig.Core;
+using UglyToad.PdfPig.DocumentLayoutAnalysis.WordExtractor;
 using UglyToad.PdfPig.Tokens;
 
 namespace AvsDotNetGuiCtl
@@ -177,14 +179,20 @@ namespace AvsDotNetGuiCtl
                         Source = i, Width = ToLogical(box.Width), Height = ToLogical(box.Height),
                         OffsetX = box.Left, OffsetY = box.Bottom, Rotation = ((page.Rotation.Value % 360) + 360) % 360,
                     };
-                    pd.Words = page.GetWords().Where(w => w.Letters.Count > 0).Select(w => new PdfWord
+                    // PdfPig gives letters in the displayed frame from the crop box's corner; words are kept unrotated
+                    Func<PdfPoint, Point> unrotated = q => pd.ToUnrotated(new Point(ToLogical(q.X), ToLogical(q.Y)));
+                    pd.Words = page.GetWords(NearestNeighbourWordExtractor.Instance).Where(w => w.Letters.Count > 0 && w.Text.Trim() != "").Select(w =>
                     {
-                        Text = w.Text,
-                        Box = new RectangleF(ToLogical(w.BoundingBox.Left - box.Left), ToLogical(w.BoundingBox.Bottom - box.Bottom),
-                                             ToLogical(w.BoundingBox.Width), ToLogical(w.BoundingBox.Height)),
-                        Baseline = ToLogical(w.Letters[0].StartBaseLine.Y - box.Bottom),
-                        FontSize = (float)Math.Round(w.Letters[0].PointSize, 1),
-                        FontName = w.Letters[0].FontName ?? "",
+                        var b = w.BoundingBox;
+                        Point[] c = new[] { b.BottomLeft, b.BottomRight, b.TopLeft, b.TopRight }.Select(unrotated).ToArray();
+                        return new PdfWord
+                        {
+                            Text = w.Text,
+                            Box = RectangleF.FromLTRB(c.Min(q => q.X), c.Min(q => q.Y), c.Max(q => q.X), c.Max(q => q.Y)),
+                            Baseline = unrotated(w.Letters[0].StartBaseLine).Y,
+                            FontSize = (float)Math.Round(w.Letters[0].PointSize, 1),
+                            FontName = w.Letters[0].FontName ?? "",
+                        };
                     }).ToList();
                     foreach (Annotation a in page.GetAnnotations())
                     {

@@ -47,6 +47,38 @@ namespace AvsDotNetGuiCtlSample.Tests
         }
 
         [Fact]
+        public void WordsOfAPageTurnedInTheFileAreWholeFoundExportedAndInPlace()
+        {
+            Ui.Run(ui =>
+            {
+                string pdf = Ui.MakePdf("turned alpha", "turned alpha");
+                using (var d = PdfSharp.Pdf.IO.PdfReader.Open(pdf, PdfSharp.Pdf.IO.PdfDocumentOpenMode.Modify)) { d.Pages[0].Rotate = 90; d.Save(pdf); }
+                ui.Open(pdf);
+                Assert.Equal(90, ui.View.GetPageRotation(1));
+                var turned = ui.View.GetTextInfoInRect(1, Rectangle.Empty).Cast<AvsTextInfo>().ToList();
+                var plain = ui.View.GetTextInfoInRect(2, Rectangle.Empty).Cast<AvsTextInfo>().ToList();
+                Assert.Equal(new[] { "turned", "alpha" }, turned.Select(t => t.Text));
+                for (int i = 0; i < 2; i++)
+                {
+                    Rectangle a = (Rectangle)turned[i].Rect, b = (Rectangle)plain[i].Rect;
+                    Assert.True(Math.Abs(a.X - b.X) < 50 && Math.Abs(a.Right - b.Right) < 50 && Math.Abs(a.Y - b.Y) < 50, a + " " + b);
+                    Assert.Equal(plain[i].Baseline, turned[i].Baseline);
+                }
+                ui.Click("findMenuItem");
+                Form search = Application.OpenForms.Cast<Form>().First(f => f.Text == "検索");
+                search.Controls.Find("text", true)[0].Text = "alpha";
+                ((Button)search.Controls.Find("ok", true)[0]).PerformClick();
+                Assert.Equal(1, ui.View.CurrentPageNumber);
+                search.Close();
+                ui.Click("selectRegionModeButton");
+                Point w = WordPoint(ui);
+                string name = Ui.TempFile("");
+                ui.Modal(() => Export(() => Drag(ui, w.X - 20, w.Y - 20, w.X + 20, w.Y + 40)), Ui.SaveAs(name, 7));
+                Assert.StartsWith("0:turned:", File.ReadAllText(name + "_1.txt"));
+            });
+        }
+
+        [Fact]
         public void HandDragScrollsAndMarqueeZooms()
         {
             Ui.Run(ui =>

@@ -1,5 +1,7 @@
 using System;
+using System.Drawing;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using AvsDotNetGuiCtl;
@@ -134,6 +136,46 @@ namespace AvsDotNetGuiCtlSample.Tests
                 ui.Click("fitHeightButton");
                 Assert.Equal(AvsViewMode.AVS_VIEW_MODE_NORMAL, ui.View.ViewMode);
                 Assert.True(fitPage > 10 && fitPage < 200);
+            });
+        }
+
+        [Fact]
+        public void FitWidthShowsTheCurrentPageWholeAcrossBesideAWiderPage()
+        {
+            Ui.Run(ui =>
+            {
+                string pdf = Ui.MakePdf("portrait", "landscape");
+                using (var d = PdfSharp.Pdf.IO.PdfReader.Open(pdf, PdfSharp.Pdf.IO.PdfDocumentOpenMode.Modify))
+                {
+                    d.Pages[1].MediaBox = new PdfSharp.Pdf.PdfRectangle(new PdfSharp.Drawing.XPoint(0, 0), new PdfSharp.Drawing.XPoint(792, 612));
+                    d.Save(pdf);
+                }
+                ui.Open(pdf);
+                Assert.Equal(AvsViewMode.AVS_VIEW_MODE_PAGEWIDTH, ui.View.ViewMode);
+                // Mono's client area takes in the vertical scroll bar
+                int visible = ui.View.ClientSize.Width - (ui.View.VerticalScroll.Visible ? SystemInformation.VerticalScrollBarWidth : 0), y = ui.View.ClientSize.Height / 2;
+                var across = Enumerable.Range(0, visible).Where(x => ui.View.ClientToLogical(new Point(x, y)).PageNumber == 1).ToList();
+                Assert.InRange(ui.View.ClientToLogical(new Point(across.First(), y)).X, 0, 150);
+                Assert.InRange(ui.View.ClientToLogical(new Point(across.Last(), y)).X, 8350, 8500);
+                Assert.True(across.Count > visible * 0.9);
+            });
+        }
+
+        [Fact]
+        public void CursorPositionIsOnNoPageWhileThePointerIsOffTheView()
+        {
+            Ui.Run(ui =>
+            {
+                ui.Open(Ui.MakePdf("1", "2"));
+                ui.Click("nextPageMenuItem");
+                Cursor.Position = ui.View.PointToScreen(new Point(200, 100));
+                Assert.Equal(2, ui.View.GetCursorPosition().PageNumber);
+                // over the toolbar, above the view, where page 1 lies scrolled out of sight
+                Cursor.Position = ui.Get<ToolStrip>("toolStrip2").PointToScreen(new Point(200, 5));
+                Assert.Equal(0, ui.View.GetCursorPosition().PageNumber);
+                ui.Click("pane3MenuItem");
+                Cursor.Position = ui.View.PointToScreen(new Point(200, 100));
+                Assert.Equal(0, ui.View.GetCursorPosition().PageNumber);
             });
         }
 
