@@ -93,11 +93,18 @@ namespace AvsDotNetGuiCtl
                 Row("color", "色 (RRGGBB)", (o.Property.Color & 0xff).ToString("X2") + ((o.Property.Color >> 8) & 0xff).ToString("X2") + ((o.Property.Color >> 16) & 0xff).ToString("X2"), true), opacity))
             {
                 if (f.ShowDialog(this) != DialogResult.OK) return;
+                string hex = f.Controls.Find("color", true)[0].Text.Trim();
+                int rgb;
+                if (hex.Length != 6 || !int.TryParse(hex, NumberStyles.HexNumber, CultureInfo.InvariantCulture, out rgb))
+                {
+                    MessageBox.Show(this, "色は RRGGBB の16進数で入力してください。", "注釈のプロパティ");
+                    return;
+                }
                 doc.Record();
                 o.Author = f.Controls.Find("author", true)[0].Text;
                 o.Subject = f.Controls.Find("subject", true)[0].Text;
                 o.Property.Text = f.Controls.Find("text", true)[0].Text;
-                o.Property.Color = ColorTranslator.ToWin32(ColorTranslator.FromHtml("#" + f.Controls.Find("color", true)[0].Text));
+                o.Property.Color = ColorTranslator.ToWin32(Color.FromArgb(rgb));
                 o.Property.Opacity = (float)opacity.Value / 100;
                 doc.RaiseChanged();
             }
@@ -173,11 +180,14 @@ namespace AvsDotNetGuiCtl
         {
             if (doc == null || IsLockedByOwnerPassword) return 1;
             var inv = CultureInfo.InvariantCulture;
-            using (PdfSharp.Pdf.PdfDocument src = PdfReader.Open(new MemoryStream(doc.Bytes), doc.Password, PdfDocumentOpenMode.Import))
+            // each page is taken from its own file: a pasted page may come from another document, an undone one from before a save
+            Dictionary<byte[], PdfSharp.Pdf.PdfDocument> sources = new Dictionary<byte[], PdfSharp.Pdf.PdfDocument>();
             using (PdfSharp.Pdf.PdfDocument outDoc = new PdfSharp.Pdf.PdfDocument())
             {
                 foreach (PdfPageData pd in doc.Pages)
                 {
+                    PdfSharp.Pdf.PdfDocument src;
+                    if (!sources.TryGetValue(pd.File, out src)) sources[pd.File] = src = PdfReader.Open(new MemoryStream(pd.File), pd.Password, PdfDocumentOpenMode.Import);
                     PdfPage page = outDoc.AddPage(src.Pages[pd.Source - 1]);
                     page.Rotate = pd.Rotation;
                     page.Elements.Remove("/Annots");
@@ -187,18 +197,19 @@ namespace AvsDotNetGuiCtl
                 {
                     if (doc.Pages[i].Objects.Count == 0) continue;
                     PdfArray annots = new PdfArray(outDoc);
-                    foreach (AvsObject o in doc.Pages[i].Objects) annots.Elements.Add(PdfAnnotationWriter.Write(outDoc, doc.Pages[i], o));
+                    foreach (AvsObject o in doc.Pages[i].Objects) annots.Elements.Add(PdfAnnotationWriter.Write(outDoc, doc, doc.Pages[i], o));
                     outDoc.Pages[i].Elements["/Annots"] = annots;
                 }
                 outDoc.Info.Title = doc.Title; outDoc.Info.Author = doc.Author;
                 outDoc.Info.Subject = doc.Subject; outDoc.Info.Keywords = doc.Keywords;
                 outDoc.Save(path);
             }
+            foreach (PdfSharp.Pdf.PdfDocument src in sources.Values) src.Dispose();
             doc.Path = Path.GetFullPath(path);
             doc.Bytes = File.ReadAllBytes(path);
             doc.Password = "";
             doc.Encrypted = false;
-            for (int i = 0; i < doc.Pages.Count; i++) doc.Pages[i].Source = i + 1;
+            for (int i = 0; i < doc.Pages.Count; i++) { doc.Pages[i].Source = i + 1; doc.Pages[i].File = doc.Bytes; doc.Pages[i].Password = ""; }
             doc.Modified = false;
             return 0;
         }

@@ -662,7 +662,9 @@ namespace AvsDotNetGuiCtl
                 default:
                     if (IsAnnotMode && startPage != 0)
                     {
-                        AddDrawn(startPage, new List<Point> { ClientToUnrotated(startPage, dragStart), ClientToUnrotated(startPage, e.Location) });
+                        // a click with the note or attachment tool places its icon at one point
+                        bool icon = click && (selectMode == AvsSelectMode.AVS_SELECT_MODE_ANNOT_NOTE || selectMode == AvsSelectMode.AVS_SELECT_MODE_ANNOT_FILE);
+                        AddDrawn(startPage, new List<Point> { ClientToUnrotated(startPage, dragStart), ClientToUnrotated(startPage, e.Location) }.Take(icon ? 1 : 2).ToList());
                     }
                     break;
             }
@@ -680,7 +682,8 @@ namespace AvsDotNetGuiCtl
             }
         }
 
-        /// <summary>Adds an annotation of the current tool from unrotated points and raises ObjectAdded.</summary>
+        /// <summary>Adds an annotation of the current tool from unrotated points and raises ObjectAdded; a link asks for
+        /// its target first, an attachment for its file.</summary>
         void AddDrawn(int pageNumber, List<Point> unrotated)
         {
             PdfPageData p = Page(pageNumber);
@@ -691,8 +694,33 @@ namespace AvsDotNetGuiCtl
             }
             AvsObject o = new AvsObject { Coordinates = unrotated.Select(p.ToDisplayed).ToList() };
             if (AvsObjectKinds.HasText(selectMode)) o.Property.Text = "Text";
-            string id = CreateObject(selectMode, pageNumber, AvsObjectKinds.HasText(selectMode) ? 0x800 : 0, o);
-            if (id != "" && ObjectAdded != null) ObjectAdded(id);
+            string target = "";
+            if (selectMode == AvsSelectMode.AVS_SELECT_MODE_ANNOT_LINK)
+                using (Form f = DialogForm("リンク", Row("target", "リンク先 (ページ番号または URI)", "", true)))
+                {
+                    if (f.ShowDialog(this) != DialogResult.OK || (target = f.Controls.Find("target", true)[0].Text.Trim()) == "") return;
+                }
+            if (selectMode == AvsSelectMode.AVS_SELECT_MODE_ANNOT_FILE)
+                using (OpenFileDialog d = new OpenFileDialog())
+                {
+                    if (d.ShowDialog(this) != DialogResult.OK) return;
+                    o.FileName = System.IO.Path.GetFileName(d.FileName);
+                    byte[] data = System.IO.File.ReadAllBytes(d.FileName);
+                    o.FileBin.Write(data, 0, data.Length);
+                }
+            string id = CreateObject(selectMode, pageNumber, 0x800 | 0x40000, o);
+            if (id == "") return;
+            if (target != "")
+            {
+                // a page number makes a jump to that page, anything else a link to a URI
+                int n;
+                PdfPageData on;
+                AvsObject link = doc.FindObject(id, out on);
+                bool jump = int.TryParse(target, out n) && Page(n) != null;
+                link.ActionType = jump ? AvsActionType.AVS_ACTION_TYPE_GOTO : AvsActionType.AVS_ACTION_TYPE_RLINKOTHER;
+                link.ActionTarget = jump ? Page(n).Key.ToString() : target;
+            }
+            if (ObjectAdded != null) ObjectAdded(id);
         }
 
         void MoveSelected(int pageNumber, Point to)
@@ -724,9 +752,12 @@ namespace AvsDotNetGuiCtl
             int n;
             AvsObject o = ObjectAt(client, out n);
             if (o == null || o.Type != AvsSelectMode.AVS_SELECT_MODE_ANNOT_LINK || o.ActionTarget == "") return;
-            if (DoAction != null && DoAction(o.ActionType, o.ActionTarget) == 0) return;
-            if (o.ActionType == AvsActionType.AVS_ACTION_TYPE_GOTO) Jump(int.Parse(o.ActionTarget), true);
-            else Process.Start(new ProcessStartInfo(o.ActionTarget) { UseShellExecute = true });
+            bool jump = o.ActionType == AvsActionType.AVS_ACTION_TYPE_GOTO;
+            string target = jump ? doc.PageNumberOfKey(int.Parse(o.ActionTarget)).ToString() : o.ActionTarget;
+            if (target == "0" || (DoAction != null && DoAction(o.ActionType, target) == 0)) return;
+            if (jump) Jump(int.Parse(target), true);
+            // Mono's shell execute does not reach xdg-open: it is started as a program
+            else using (Process.Start(new ProcessStartInfo("xdg-open", "\"" + target.Replace("\"", "\\\"") + "\"") { UseShellExecute = false })) { }
         }
 
         // ---- text selection ----
@@ -778,7 +809,7 @@ namespace AvsDotNetGuiCtl
 
         public void Delete() { if (CanDelete) DeleteObjects(new ArrayList(selIds.ToList())); }
 
-        /// <summary>Pastes the copied annotations onto the current page, 10 points up and right of where they were.</summary>
+        /// <summary>Pastes the copied annotations onto the current page, 10 points right of and below where they were.</summary>
         public void Paste()
         {
             PdfPageData p = Page(current);

@@ -172,9 +172,15 @@ namespace AvsDotNetGuiCtl
             if (!CanPaste) return;
             doc.Record();
             int at = Math.Max(current, 0);
-            doc.Pages.InsertRange(at, PdfDoc.PageClipboard.Select(p => p.Clone(doc.NewId)));
             selected.Clear();
-            for (int i = 1; i <= PdfDoc.PageClipboard.Count; i++) selected.Add(at + i);
+            foreach (PdfPageData p in PdfDoc.PageClipboard)
+            {
+                PdfPageData c = p.Clone(doc.NewId);
+                // a moved page stays the page that jumps name; a copy of one still here is another page
+                if (doc.PageNumberOfKey(c.Key) > 0) c.Key = PdfDoc.NewPageKey();
+                doc.Pages.Insert(at++, c);
+                selected.Add(at);
+            }
             doc.RaiseChanged();
         }
 

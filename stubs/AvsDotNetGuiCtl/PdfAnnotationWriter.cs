@@ -35,7 +35,7 @@ namespace AvsDotNetGuiCtl
             return Numbers(d, new double[] { c.R / 255.0, c.G / 255.0, c.B / 255.0 });
         }
 
-        public static PdfReference Write(PdfDocument d, PdfPageData page, AvsObject o)
+        public static PdfReference Write(PdfDocument d, PdfDoc doc, PdfPageData page, AvsObject o)
         {
             Func<int, double> px = x => x * 72.0 / 1000 + page.OffsetX, py = y => y * 72.0 / 1000 + page.OffsetY;
             PdfDictionary a = new PdfDictionary(d);
@@ -64,7 +64,7 @@ namespace AvsDotNetGuiCtl
                     e["/CL"] = Numbers(d, o.Coordinates.Take(1).Concat(o.Coordinates.Skip(3)).SelectMany(c => new[] { px(c.X), py(c.Y) }));
                     break;
                 case AvsSelectMode.AVS_SELECT_MODE_ANNOT_TYPEWRITER: e["/IT"] = new PdfName("/FreeTextTypeWriter"); break;
-                case AvsSelectMode.AVS_SELECT_MODE_ANNOT_LINK: WriteAction(d, e, o); break;
+                case AvsSelectMode.AVS_SELECT_MODE_ANNOT_LINK: WriteAction(d, doc, e, o); break;
                 case AvsSelectMode.AVS_SELECT_MODE_ANNOT_FILE:
                     PdfDictionary file = new PdfDictionary(d);
                     file.Elements["/Type"] = new PdfName("/EmbeddedFile");
@@ -92,7 +92,7 @@ namespace AvsDotNetGuiCtl
             return a.Reference;
         }
 
-        static void WriteAction(PdfDocument d, PdfDictionary.DictionaryElements e, AvsObject o)
+        static void WriteAction(PdfDocument d, PdfDoc doc, PdfDictionary.DictionaryElements e, AvsObject o)
         {
             if (string.IsNullOrEmpty(o.ActionTarget)) return;
             PdfDictionary act = new PdfDictionary(d);
@@ -112,8 +112,8 @@ namespace AvsDotNetGuiCtl
                     act.Elements["/D"] = new PdfArray(d, new PdfInteger(0), new PdfName("/Fit"));
                     break;
                 default:
-                    int n = int.Parse(o.ActionTarget);
-                    if (n < 1 || n > d.Pages.Count) return;
+                    int n = doc.PageNumberOfKey(int.Parse(o.ActionTarget));
+                    if (n < 1) return;
                     act.Elements["/S"] = new PdfName("/GoTo");
                     act.Elements["/D"] = new PdfArray(d, d.Pages[n - 1].Reference, new PdfName("/Fit"));
                     break;

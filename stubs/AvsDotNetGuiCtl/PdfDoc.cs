@@ -28,6 +28,9 @@ namespace AvsDotNetGuiCtl
     internal class PdfPageData
     {
         public int Source;                      // page number in the file, from 1
+        public byte[] File;                     // the file the page is read from, and its password
+        public string Password;
+        public int Key;                         // stays with the page through moves, undo and redo; jumps name it
         public int Width, Height;               // unrotated, logical units
         public double OffsetX, OffsetY;         // crop box origin in points
         public int Rotation;                    // clockwise, 0/90/180/270
@@ -73,6 +76,7 @@ namespace AvsDotNetGuiCtl
     {
         static readonly Dictionary<int, PdfDoc> handles = new Dictionary<int, PdfDoc>();
         static int nextHandle = 1;
+        static int nextPageKey = 1;
         internal static List<AvsObject> ObjectClipboard = new List<AvsObject>();
         internal static List<PdfPageData> PageClipboard = new List<PdfPageData>();
 
@@ -102,6 +106,11 @@ namespace AvsDotNetGuiCtl
         }
 
         public string NewId() { return "A" + (nextId++); }
+
+        /// <summary>A key no page of any document has had.</summary>
+        public static int NewPageKey() { return nextPageKey++; }
+
+        public int PageNumberOfKey(int key) { return Pages.FindIndex(p => p.Key == key) + 1; }
 
         public bool CanUndo { get { return undo.Count > 0; } }
         public bool CanRedo { get { return redo.Count > 0; } }
@@ -176,7 +185,7 @@ namespace AvsDotNetGuiCtl
                     var box = page.CropBox.Bounds;
                     PdfPageData pd = new PdfPageData
                     {
-                        Source = i, Width = ToLogical(box.Width), Height = ToLogical(box.Height),
+                        Source = i, File = Bytes, Password = Password, Key = NewPageKey(), Width = ToLogical(box.Width), Height = ToLogical(box.Height),
                         OffsetX = box.Left, OffsetY = box.Bottom, Rotation = ((page.Rotation.Value % 360) + 360) % 360,
                     };
                     // PdfPig gives letters in the displayed frame from the crop box's corner; words are kept unrotated
@@ -313,7 +322,8 @@ namespace AvsDotNetGuiCtl
             if (a.Action is UriAction) { o.ActionType = AvsActionType.AVS_ACTION_TYPE_RLINKOTHER; o.ActionTarget = ((UriAction)a.Action).Uri; }
             else if (a.Action is LaunchAction) { o.ActionType = AvsActionType.AVS_ACTION_TYPE_LAUNCH; o.ActionTarget = ((LaunchAction)a.Action).FileName; }
             else if (a.Action is GoToRAction) { o.ActionType = AvsActionType.AVS_ACTION_TYPE_RLINKPDF; o.ActionTarget = ((GoToRAction)a.Action).Filename; }
-            else if (a.Action is AbstractGoToAction && ((AbstractGoToAction)a.Action).Destination != null) o.ActionTarget = ((AbstractGoToAction)a.Action).Destination.PageNumber.ToString();
+            // a jump names its page's key: the file's pages get consecutive keys as they are read
+            else if (a.Action is AbstractGoToAction && ((AbstractGoToAction)a.Action).Destination != null) o.ActionTarget = (pd.Key - pd.Source + ((AbstractGoToAction)a.Action).Destination.PageNumber).ToString();
             IToken fst;
             if (kind == AvsSelectMode.AVS_SELECT_MODE_ANNOT_FILE && d.TryGet(NameToken.Create("FS"), out fst) && Resolve(pdf, fst) is DictionaryToken)
             {

@@ -62,7 +62,7 @@ namespace AvsDotNetGuiCtl
         public MemoryStream FileBin = new MemoryStream();
         public List<Point> Coordinates = new List<Point>();
         public AvsObjectProperty Property = new AvsObjectProperty();
-        /// <summary>The target of a link: a page number, or a /URI, /Launch or /GoToR target.</summary>
+        /// <summary>The target of a link: a page's key (PdfPageData.Key), or a /URI, /Launch or /GoToR target.</summary>
         internal AvsActionType ActionType;
         internal string ActionTarget = "";
 

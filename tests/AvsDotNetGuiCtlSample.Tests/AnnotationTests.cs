@@ -38,6 +38,8 @@ namespace AvsDotNetGuiCtlSample.Tests
             Ui.Run(ui =>
             {
                 ui.Open(Ui.MakePdf("tools"));
+                string attached = Ui.TempFile(".txt");
+                System.IO.File.WriteAllText(attached, "attached");
                 int added = 0;
                 ui.View.ObjectAdded += id => added++;
                 for (int i = 0; i < tools.Length; i++)
@@ -51,12 +53,15 @@ namespace AvsDotNetGuiCtlSample.Tests
                             Mouse(ui, ui.View, "OnMouseDown", MouseButtons.Left, p.X, p.Y);
                         Mouse(ui, ui.View, "OnMouseDoubleClick", MouseButtons.Left, 200, 320, 2);
                     }
+                    else if (tools[i] == "Link") ui.Modal(() => Drag(ui, 100, 300, 180, 340), f => { f.Controls.Find("target", true)[0].Text = "1"; f.DialogResult = DialogResult.OK; });
+                    else if (tools[i] == "File") ui.Modal(() => Drag(ui, 100, 300, 180, 340), Ui.SaveAs(attached, 0, "Open"));
                     else Drag(ui, 100, 300, 180, 340);
                     Assert.Equal(i + 1, added);
                     Assert.Equal(i + 1, ui.View.GetObjectCount(1));
                     string id = ui.View.GetNextObjectId(1, "");
                     for (int k = 0; k < i; k++) id = ui.View.GetNextObjectId(1, id);
                     Assert.Equal(mode, ui.View.GetObjectInfo(id, -1).Type);
+                    if (tools[i] == "File") Assert.Equal(System.IO.Path.GetFileName(attached) + ":8", ui.View.GetObjectInfo(id, -1).FileName + ":" + ui.View.GetObjectInfo(id, -1).FileBin.Length);
                     bool stays = new[] { "Line", "Highlight", "Underline", "Crossout", "Squiggly" }.Contains(tools[i]);
                     Assert.Equal(stays ? mode : AvsSelectMode.AVS_SELECT_MODE_TEXTSELECT, ui.View.SelectMode);
                 }
@@ -237,6 +242,20 @@ namespace AvsDotNetGuiCtlSample.Tests
                 Assert.Equal(20f, o.Property.FontSize);
                 Assert.Equal((int)FontStyle.Bold, o.Property.FontStyle);
                 Assert.Equal(ColorTranslator.ToWin32(Color.Green), o.Property.FontColor);
+
+                // a colour that is not RRGGBB is refused, and neither the object nor the undo history changes
+                var texts = ui.Modal(() => ui.Click("propertyMenuItem"), f =>
+                {
+                    if (f.Controls.Find("color", true).Length == 0) { f.Close(); return; }
+                    f.Controls.Find("text", true)[0].Text = "refused";
+                    f.Controls.Find("color", true)[0].Text = "zz";
+                    ((Button)f.Controls.Find("ok", true)[0]).PerformClick();
+                });
+                Assert.Contains(texts, t => t.Contains("16進数"));
+                Assert.Equal("changed", ui.View.GetObjectInfo(o.Id, -1).Property.Text);
+                ui.View.Focus();
+                ui.Click("undoMenuItem");
+                Assert.NotEqual(20f, ui.View.GetObjectInfo(o.Id, -1).Property.FontSize);
             });
         }
     

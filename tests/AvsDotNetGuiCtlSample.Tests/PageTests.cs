@@ -113,6 +113,63 @@ namespace AvsDotNetGuiCtlSample.Tests
         }
 
         [Fact]
+        public void DrawnLinksAndJumpsToAMovedPageKeepTheirTargetsInTheSavedFile()
+        {
+            Ui.Run(ui =>
+            {
+                ui.Open(Ui.MakePdf("one", "two", "three"));
+                Func<string, DialogResult, int, int> draw = (target, answer, y) =>
+                {
+                    ui.Click("anLinkMenuItem");
+                    ui.Modal(() => Drag(ui, 100, y, 200, y + 30), f => { f.Controls.Find("target", true)[0].Text = target; f.DialogResult = answer; });
+                    return ui.View.GetObjectCount(1);
+                };
+                Assert.Equal(0, draw("2", DialogResult.Cancel, 200));
+                Assert.Equal(0, draw(" ", DialogResult.OK, 200));
+                Assert.Equal(1, draw("2", DialogResult.OK, 200));
+                Assert.Equal(2, draw("http://localhost/drawn", DialogResult.OK, 300));
+                // page 2 moves behind page 3; the jump goes with it
+                Thumb(ui, 2);
+                ui.Click("cutMenuItem");
+                Thumb(ui, 2);
+                ui.Click("pasteMenuItem");
+                Assert.Equal("one,three,two", Pages(ui));
+                string copy = Ui.TempFile(".pdf");
+                ui.Modal(() => ui.Click("saveAsMenuItem"), Ui.SaveAs(copy));
+                using (var d = UglyToad.PdfPig.PdfDocument.Open(copy))
+                {
+                    var actions = d.GetPage(1).GetAnnotations().Select(a => a.Action).ToList();
+                    Assert.Equal(3, ((UglyToad.PdfPig.Actions.AbstractGoToAction)actions[0]).Destination.PageNumber);
+                    Assert.Equal("http://localhost/drawn", ((UglyToad.PdfPig.Actions.UriAction)actions[1]).Uri);
+                }
+            });
+        }
+
+        [Fact]
+        public void PagesPastedFromAnotherFileOrUndoneAfterASaveAreSavedFromTheirOwnFile()
+        {
+            Ui.Run(ui =>
+            {
+                ui.Open(Ui.MakePdf("from a"));
+                Thumb(ui, 1);
+                ui.Click("copyMenuItem");
+                string b = Ui.MakePdf("b1", "b2");
+                ui.Open(b);
+                Thumb(ui, 1);
+                ui.Click("pasteMenuItem");
+                Assert.Equal("b1,from,b2", Pages(ui));
+                Func<string> saved = () =>
+                {
+                    ui.Click("saveButton");
+                    using (var d = UglyToad.PdfPig.PdfDocument.Open(b)) return string.Join(",", d.GetPages().Select(p => p.Text));
+                };
+                Assert.Equal("b1,from a,b2", saved());
+                ui.Click("undoMenuItem");
+                Assert.Equal("b1,b2", saved());
+            });
+        }
+
+        [Fact]
         public void RightClickOnThumbnailsShowsThePageMenu()
         {
             Ui.Run(ui =>

@@ -121,8 +121,8 @@ namespace AvsDotNetGuiCtlSample.Tests
             return c.Controls.Cast<Control>().SelectMany(k => new[] { k }.Concat(All(k)));
         }
 
-        /// <summary>Answers a save dialog with a path and a filter (from 1), and a confirmation with Yes.</summary>
-        public static Action<Form> SaveAs(string path, int filterIndex = 0)
+        /// <summary>Answers a save (or with button "Open", an open) dialog with a path and a filter (from 1), and a confirmation with Yes.</summary>
+        public static Action<Form> SaveAs(string path, int filterIndex = 0, string button = "Save")
         {
             return f =>
             {
@@ -130,7 +130,7 @@ namespace AvsDotNetGuiCtlSample.Tests
                 var combos = All(f).OfType<ComboBox>().Where(c => c.GetType() == typeof(ComboBox)).ToList();
                 if (filterIndex > 0) combos[0].SelectedIndex = filterIndex - 1;
                 combos[1].Text = path;
-                All(f).OfType<Button>().First(b => b.Text == "Save").PerformClick();
+                All(f).OfType<Button>().First(b => b.Text == button).PerformClick();
             };
         }
     }
