@@ -753,11 +753,11 @@ namespace AvsDotNetGuiCtl
             AvsObject o = ObjectAt(client, out n);
             if (o == null || o.Type != AvsSelectMode.AVS_SELECT_MODE_ANNOT_LINK || o.ActionTarget == "") return;
             bool jump = o.ActionType == AvsActionType.AVS_ACTION_TYPE_GOTO;
-            string target = jump ? doc.PageNumberOfKey(int.Parse(o.ActionTarget)).ToString() : o.ActionTarget;
-            if (target == "0" || (DoAction != null && DoAction(o.ActionType, target) == 0)) return;
-            if (jump) Jump(int.Parse(target), true);
+            int page = jump ? doc.PageNumberOfKey(int.Parse(o.ActionTarget)) : 0;
+            if ((jump && page == 0) || (DoAction != null && DoAction(o.ActionType, jump ? page.ToString() : o.ActionTarget) == 0)) return;
+            if (jump) Jump(page, true);
             // Mono's shell execute does not reach xdg-open: it is started as a program
-            else using (Process.Start(new ProcessStartInfo("xdg-open", "\"" + target.Replace("\"", "\\\"") + "\"") { UseShellExecute = false })) { }
+            else using (Process.Start(new ProcessStartInfo("xdg-open", "\"" + o.ActionTarget.Replace("\"", "\\\"") + "\"") { UseShellExecute = false })) { }
         }
 
         // ---- text selection ----
