@@ -237,7 +237,10 @@ namespace AvsDotNetGuiCtl
                 pd.PrintPage += (s, e) =>
                 {
                     PdfPageData p = Page(n);
-                    Rectangle m = e.MarginBounds;
+                    // libgdiplus sizes and places a printer's text in points whatever the page unit, so the page is drawn in points
+                    e.Graphics.PageUnit = GraphicsUnit.Point;
+                    RectangleF m = e.MarginBounds;
+                    m = new RectangleF(m.X * 0.72f, m.Y * 0.72f, m.Width * 0.72f, m.Height * 0.72f);
                     float sc = Math.Min(m.Width / (p.DisplayWidth / 10f), m.Height / (p.DisplayHeight / 10f)) / 10f;
                     PageRenderer.Draw(e.Graphics, p, m.X, m.Y, sc, null);
                     e.HasMorePages = ++n <= last;

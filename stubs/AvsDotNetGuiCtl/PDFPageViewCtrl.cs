@@ -646,7 +646,7 @@ namespace AvsDotNetGuiCtl
                 case AvsSelectMode.AVS_SELECT_MODE_NORMAL:
                 case AvsSelectMode.AVS_SELECT_MODE_EDIT:
                     if (pressedOnObject && !click && CanModifyAnnotation) MoveSelected(startPage, e.Location);
-                    if (click) FollowLink(e.Location);
+                    if (click && selectMode == AvsSelectMode.AVS_SELECT_MODE_NORMAL) FollowLink(e.Location);
                     break;
                 case AvsSelectMode.AVS_SELECT_MODE_TEXTSELECT:
                 case AvsSelectMode.AVS_SELECT_MODE_HAND:

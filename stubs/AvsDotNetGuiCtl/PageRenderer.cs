@@ -132,16 +132,14 @@ namespace AvsDotNetGuiCtl
                     g.RotateTransform(p.Rotation);
                     using (Font f = new Font(FontFamily.GenericSansSerif, px, GraphicsUnit.Pixel))
                     {
-                        // the substitute font is not as wide as the PDF's: its letters are spaced to fill the word's box
-                        // (libgdiplus does not stretch drawn text)
+                        // the substitute font is not as wide as the PDF's: its letters are spaced so that the last one
+                        // ends at the word box's right edge (libgdiplus does not stretch drawn text)
                         StringFormat t = StringFormat.GenericTypographic;
-                        float width = g.MeasureString(w.Text, f, PointF.Empty, t).Width, x = 0;
-                        float spread = width > 0 ? w.Box.Width * s / width : 1;
-                        foreach (char c in w.Text)
-                        {
-                            g.DrawString(c.ToString(), f, Brushes.Black, x * spread, -px * 0.9f, t);
-                            x += g.MeasureString(c.ToString(), f, PointF.Empty, t).Width;
-                        }
+                        float[] advance = w.Text.Select(c => g.MeasureString(c.ToString(), f, PointF.Empty, t).Width).ToArray();
+                        float last = advance[advance.Length - 1], before = advance.Sum() - last, x = 0;
+                        float spread = before > 0 ? (w.Box.Width * s - last) / before : 1;
+                        for (int i = 0; i < advance.Length; x += advance[i++])
+                            g.DrawString(w.Text[i].ToString(), f, Brushes.Black, x * spread, -px * 0.9f, t);
                     }
                     g.Restore(st);
                 }

@@ -260,7 +260,7 @@ namespace AvsDotNetGuiCtlSample.Tests
         }
     
         [Fact]
-        public void LinksAskBeforeLeavingAndJumpInsideTheDocument()
+        public void LinksAskBeforeLeavingAndJumpInsideTheDocumentButEditModeOnlySelectsThem()
         {
             Ui.Run(ui =>
             {
@@ -277,11 +277,23 @@ namespace AvsDotNetGuiCtlSample.Tests
                 Func<string, Point> link = kind => Find(ui, (hit, id) => id != "" && ui.View.GetObjectInfo(id, -1).Type == AvsSelectMode.AVS_SELECT_MODE_ANNOT_LINK &&
                     ui.View.GetObjectInfo(id, -1).Coordinates[0].Y > 7000 == (kind == "web"));
                 Point web = link("web");
+                Point inner = link("doc");
+                // edit mode only selects a link
+                int actions = 0;
+                PDFPageViewCtrl.DoActionEventHandler count = (type, data) => { actions++; return 0; };
+                ui.View.DoAction += count;
+                ui.Click("editModeMenuItem");
+                foreach (Point at in new[] { web, inner })
+                    Assert.Empty(ui.Modal(() => { Mouse(ui, ui.View, "OnMouseDown", MouseButtons.Left, at.X, at.Y); Mouse(ui, ui.View, "OnMouseUp", MouseButtons.Left, at.X, at.Y); }));
+                Assert.Equal(0, actions);
+                Assert.Equal(1, ui.View.SelectedObjectCount);
+                Assert.Equal(1, ui.View.CurrentPageNumber);
+                ui.View.DoAction -= count;
+                ui.Click("normalModeMenuItem");
                 var texts = ui.Modal(() => { Mouse(ui, ui.View, "OnMouseDown", MouseButtons.Left, web.X, web.Y); Mouse(ui, ui.View, "OnMouseUp", MouseButtons.Left, web.X, web.Y); },
                     f => f.DialogResult = DialogResult.No);
                 Assert.Contains(texts, t => t.Contains("http://localhost/none"));
                 Assert.Equal(1, ui.View.CurrentPageNumber);
-                Point inner = link("doc");
                 texts = ui.Modal(() => { Mouse(ui, ui.View, "OnMouseDown", MouseButtons.Left, inner.X, inner.Y); Mouse(ui, ui.View, "OnMouseUp", MouseButtons.Left, inner.X, inner.Y); });
                 Assert.Empty(texts);
                 Assert.Equal(2, ui.View.CurrentPageNumber);

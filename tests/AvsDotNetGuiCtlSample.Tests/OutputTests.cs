@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Drawing;
 using System.Drawing.Imaging;
 using System.IO;
@@ -262,6 +263,8 @@ namespace AvsDotNetGuiCtlSample.Tests
             Ui.Run(ui =>
             {
                 ui.Open(Ui.MakePdf("printed page one", "two"));
+                ui.Click("anTextBoxMenuItem");
+                Drag(ui, 100, 300, 300, 360);
                 Assert.True(ui.Enabled("printButton"));
                 var texts = ui.Modal(() => ui.Click("printMenuItem"), f => f.DialogResult = DialogResult.Cancel);
                 Assert.Contains(texts, t => t.StartsWith("Print|"));
@@ -278,7 +281,9 @@ namespace AvsDotNetGuiCtlSample.Tests
                 using (PdfDocument d = PdfDocument.Open(printed))
                 {
                     Assert.Equal(2, d.NumberOfPages);
-                    Assert.Contains("printed", d.GetPage(1).Text);
+                    // the words are printed apart, and so is the text box's text
+                    var words = d.GetPage(1).GetWords(UglyToad.PdfPig.DocumentLayoutAnalysis.WordExtractor.NearestNeighbourWordExtractor.Instance).Select(w => w.Text);
+                    Assert.Superset(new HashSet<string> { "printed", "page", "one", "Text" }, new HashSet<string>(words));
                 }
             });
         }
