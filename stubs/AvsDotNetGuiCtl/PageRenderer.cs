@@ -130,7 +130,7 @@ namespace AvsDotNetGuiCtl
                     GraphicsState st = g.Save();
                     g.TranslateTransform(at[0].X, at[0].Y);
                     g.RotateTransform(p.Rotation);
-                    using (Font f = new Font(FontFamily.GenericSansSerif, px, GraphicsUnit.Pixel))
+                    using (Font f = new Font(FontFamily.GenericSansSerif, px, GraphicsUnit.World))
                     {
                         // the substitute font is not as wide as the PDF's: its letters are spaced so that the last one
                         // ends at the word box's right edge (libgdiplus does not stretch drawn text)
@@ -203,7 +203,7 @@ namespace AvsDotNetGuiCtl
                         if (o.Type == AvsSelectMode.AVS_SELECT_MODE_ANNOT_CALLOUT && pts.Length >= 5)
                             g.DrawLines(pen, new[] { pts[0], pts[4], pts[3] });
                         if (AvsObjectKinds.HasText(o.Type) && pr.FontSize * s > 0.5f)
-                            using (Font f = new Font(pr.FontName ?? "", pr.FontSize * 1000f / 72 * s, (FontStyle)pr.FontStyle, GraphicsUnit.Pixel))
+                            using (Font f = new Font(pr.FontName ?? "", pr.FontSize * 1000f / 72 * s, (FontStyle)pr.FontStyle, GraphicsUnit.World))
                             using (Brush tb = new SolidBrush(ColorTranslator.FromWin32(pr.FontColor)))
                                 g.DrawString(pr.Text, f, tb, pix);
                         break;
