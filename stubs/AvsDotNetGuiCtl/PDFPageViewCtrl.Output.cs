@@ -233,16 +233,26 @@ namespace AvsDotNetGuiCtl
                         if (d.ShowDialog(this) != DialogResult.OK) return 1;
                 bool some = pd.PrinterSettings.PrintRange == PrintRange.SomePages || fromPage > 0;
                 int n = some ? pd.PrinterSettings.FromPage : 1, last = some ? pd.PrinterSettings.ToPage : PageCount;
-                pd.QueryPageSettings += (s, e) => e.PageSettings.Landscape = Page(n).DisplayWidth > Page(n).DisplayHeight;
                 pd.PrintPage += (s, e) =>
                 {
                     PdfPageData p = Page(n);
+                    // Mono hands every page of the job the same Graphics on the same portrait sheet
+                    e.Graphics.ResetTransform();
                     // libgdiplus sizes and places a printer's text in points whatever the page unit, so the page is drawn in points
                     e.Graphics.PageUnit = GraphicsUnit.Point;
                     RectangleF m = e.MarginBounds;
                     m = new RectangleF(m.X * 0.72f, m.Y * 0.72f, m.Width * 0.72f, m.Height * 0.72f);
-                    float sc = Math.Min(m.Width / (p.DisplayWidth / 10f), m.Height / (p.DisplayHeight / 10f)) / 10f;
-                    PageRenderer.Draw(e.Graphics, p, m.X, m.Y, sc, null);
+                    bool turn = autoRotate && p.DisplayWidth > p.DisplayHeight;
+                    float w = turn ? p.DisplayHeight : p.DisplayWidth, h = turn ? p.DisplayWidth : p.DisplayHeight;
+                    float sc = Math.Min(m.Width / (w / 10f), m.Height / (h / 10f)) / 10f;
+                    if (turn)
+                    {
+                        // a wide page lies on the sheet as a landscape printout does: a quarter turn anticlockwise, its top on the left
+                        e.Graphics.TranslateTransform(m.X, m.Bottom);
+                        e.Graphics.RotateTransform(-90);
+                        PageRenderer.Draw(e.Graphics, p, 0, 0, sc, null);
+                    }
+                    else PageRenderer.Draw(e.Graphics, p, m.X, m.Y, sc, null);
                     e.HasMorePages = ++n <= last;
                 };
                 pd.Print();

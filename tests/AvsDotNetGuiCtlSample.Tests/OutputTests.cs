@@ -7,6 +7,9 @@ using System.Linq;
 using System.Windows.Forms;
 using AvsDotNetGuiCtl;
 using UglyToad.PdfPig;
+using UglyToad.PdfPig.Core;
+using UglyToad.PdfPig.Fonts.Standard14Fonts;
+using UglyToad.PdfPig.Writer;
 using Xunit;
 using static AvsDotNetGuiCtlSample.Tests.AnnotationTests;
 
@@ -262,7 +265,17 @@ namespace AvsDotNetGuiCtlSample.Tests
         {
             Ui.Run(ui =>
             {
-                ui.Open(Ui.MakePdf("printed page one", "two"));
+                // a landscape page with a word at two of its corners, between portrait pages
+                PdfDocumentBuilder builder = new PdfDocumentBuilder();
+                PdfDocumentBuilder.AddedFont font = builder.AddStandard14Font(Standard14Font.Helvetica);
+                builder.AddPage(612, 792).AddText("printed page one", 12, new PdfPoint(72, 700), font);
+                PdfPageBuilder wide = builder.AddPage(792, 612);
+                wide.AddText("left", 12, new PdfPoint(30, 580), font);
+                wide.AddText("right", 12, new PdfPoint(730, 30), font);
+                builder.AddPage(612, 792).AddText("three", 12, new PdfPoint(72, 700), font);
+                string pdf = Ui.TempFile(".pdf");
+                File.WriteAllBytes(pdf, builder.Build());
+                ui.Open(pdf);
                 ui.Click("anTextBoxMenuItem");
                 Drag(ui, 100, 300, 300, 360);
                 Assert.True(ui.Enabled("printButton"));
@@ -280,10 +293,19 @@ namespace AvsDotNetGuiCtlSample.Tests
                 System.Threading.Thread.Sleep(1000);
                 using (PdfDocument d = PdfDocument.Open(printed))
                 {
-                    Assert.Equal(2, d.NumberOfPages);
-                    // the words are printed apart, and so is the text box's text
-                    var words = d.GetPage(1).GetWords(UglyToad.PdfPig.DocumentLayoutAnalysis.WordExtractor.NearestNeighbourWordExtractor.Instance).Select(w => w.Text);
-                    Assert.Superset(new HashSet<string> { "printed", "page", "one", "Text" }, new HashSet<string>(words));
+                    Assert.Equal(3, d.NumberOfPages);
+                    // the words are printed apart, and so is the text box's text; the wide page is turned to fit whole,
+                    // the portrait page after it prints as before: every page's words are there, inside its sheet
+                    string[][] expected = { new[] { "printed", "page", "one", "Text" }, new[] { "left", "right" }, new[] { "three" } };
+                    foreach (var page in d.GetPages())
+                    {
+                        var words = page.GetWords(UglyToad.PdfPig.DocumentLayoutAnalysis.WordExtractor.NearestNeighbourWordExtractor.Instance).Select(w => w.Text);
+                        Assert.Superset(new HashSet<string>(expected[page.Number - 1]), new HashSet<string>(words));
+                        Assert.All(page.Letters, l => Assert.True(l.BoundingBox.Left >= 0 && l.BoundingBox.Right <= page.Width
+                            && l.BoundingBox.Bottom >= 0 && l.BoundingBox.Top <= page.Height, l.Value + " at " + l.BoundingBox));
+                    }
+                    PdfPoint first = d.GetPage(1).Letters[0].Location, after = d.GetPage(3).Letters[0].Location;
+                    Assert.True(Math.Abs(first.X - after.X) < 1 && Math.Abs(first.Y - after.Y) < 1, first + " / " + after);
                 }
             });
         }
