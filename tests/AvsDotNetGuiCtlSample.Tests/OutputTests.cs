@@ -8,8 +8,6 @@ using System.Windows.Forms;
 using AvsDotNetGuiCtl;
 using UglyToad.PdfPig;
 using UglyToad.PdfPig.Core;
-using UglyToad.PdfPig.Fonts.Standard14Fonts;
-using UglyToad.PdfPig.Writer;
 using Xunit;
 using static AvsDotNetGuiCtlSample.Tests.AnnotationTests;
 
@@ -266,16 +264,14 @@ namespace AvsDotNetGuiCtlSample.Tests
             Ui.Run(ui =>
             {
                 // a landscape page with a word at two of its corners, between portrait pages
-                PdfDocumentBuilder builder = new PdfDocumentBuilder();
-                PdfDocumentBuilder.AddedFont font = builder.AddStandard14Font(Standard14Font.Helvetica);
-                builder.AddPage(612, 792).AddText("printed page one", 12, new PdfPoint(72, 700), font);
-                PdfPageBuilder wide = builder.AddPage(792, 612);
-                wide.AddText("left", 12, new PdfPoint(30, 580), font);
-                wide.AddText("right", 12, new PdfPoint(730, 30), font);
-                builder.AddPage(612, 792).AddText("three", 12, new PdfPoint(72, 700), font);
-                string pdf = Ui.TempFile(".pdf");
-                File.WriteAllBytes(pdf, builder.Build());
-                ui.Open(pdf);
+                ui.Open(Ui.MakePdf((b, font) =>
+                {
+                    b.AddPage(612, 792).AddText("printed page one", 12, new PdfPoint(72, 700), font);
+                    var wide = b.AddPage(792, 612);
+                    wide.AddText("left", 12, new PdfPoint(30, 580), font);
+                    wide.AddText("right", 12, new PdfPoint(730, 30), font);
+                    b.AddPage(612, 792).AddText("three", 12, new PdfPoint(72, 700), font);
+                }));
                 ui.Click("anTextBoxMenuItem");
                 Drag(ui, 100, 300, 300, 360);
                 Assert.True(ui.Enabled("printButton"));

@@ -107,10 +107,14 @@ namespace AvsDotNetGuiCtlSample.Tests
         /// <summary>A PDF of US-letter pages, each with the given line of text at (72, 700).</summary>
         public static string MakePdf(params string[] pageTexts)
         {
+            return MakePdf((b, font) => { foreach (string text in pageTexts) b.AddPage(612, 792).AddText(text, 12, new PdfPoint(72, 700), font); });
+        }
+
+        /// <summary>A PDF whose pages addPages lays out, with Helvetica as its font.</summary>
+        public static string MakePdf(Action<PdfDocumentBuilder, PdfDocumentBuilder.AddedFont> addPages)
+        {
             PdfDocumentBuilder b = new PdfDocumentBuilder();
-            PdfDocumentBuilder.AddedFont font = b.AddStandard14Font(Standard14Font.Helvetica);
-            foreach (string text in pageTexts)
-                b.AddPage(612, 792).AddText(text, 12, new PdfPoint(72, 700), font);
+            addPages(b, b.AddStandard14Font(Standard14Font.Helvetica));
             string path = TempFile(".pdf");
             File.WriteAllBytes(path, b.Build());
             return path;
