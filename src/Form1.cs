@@ -2359,6 +2359,7 @@ namespace AvsDotNetGuiCtlSample
             saveFileDialog1.FileName = openFileDialog1.SafeFileName;
             saveFileDialog1.AddExtension = true;
             saveFileDialog1.DefaultExt = "pdf";
+            saveFileDialog1.OverwritePrompt = true;
             saveFileDialog1.Filter = "PDFファイル(*.pdf)|*.pdf";
             if (saveFileDialog1.ShowDialog() == DialogResult.OK)
             {
@@ -2372,8 +2373,8 @@ namespace AvsDotNetGuiCtlSample
             // "doc.pdf" becomes "doc.".
             saveFileDialog1.FileName = Path.ChangeExtension(openFileDialog1.SafeFileName, "");
             saveFileDialog1.AddExtension = true;
-            // saveFileDialog1 is shared by every save. OverwritePrompt stays false for later uses,
-            // including Save As, which does not set it.
+            // saveFileDialog1 is shared by every save. OverwritePrompt stays false until Save As
+            // turns it back on.
             saveFileDialog1.OverwritePrompt = false;
             saveFileDialog1.Filter = "BMPファイル (*.bmp)|*.bmp|JPEGファイル (*.jpg)|*.jpg" + 
                 "|PNGファイル (*.png)|*.png|TIFFファイル (*.tiff)|*.tiff|EMFファイル (*.emf)|*.emf";
@@ -3033,10 +3034,11 @@ namespace AvsDotNetGuiCtlSample
         private int pdfPageViewCtrl1_MouseUpC(AvsDotNetGuiCtl.AvsMouseBtnType btnType, int nFlags, System.ValueType point)
         {
             // 領域切り取りモード時マウスアップ
-            if (pdfPageViewCtrl1.SelectMode == AvsDotNetGuiCtl.AvsSelectMode.AVS_SELECT_MODE_INFO_REGION)
+            if (pdfPageViewCtrl1.SelectMode == AvsDotNetGuiCtl.AvsSelectMode.AVS_SELECT_MODE_INFO_REGION &&
+                btnType == AvsDotNetGuiCtl.AvsMouseBtnType.AVS_MOUSE_BTN_LEFT)
             {
-                // Runs on any button release in region mode. The last left press supplies the
-                // other corner.
+                // Runs on a left release in region mode. The left press supplies the other
+                // corner.
                 Point lp1 = (Point)point;
                 SaveRegionToFile(buttonDownPoint, lp1);
             }
