@@ -244,7 +244,7 @@ namespace AvsDotNetGuiCtl
                     m = new RectangleF(m.X * 0.72f, m.Y * 0.72f, m.Width * 0.72f, m.Height * 0.72f);
                     bool turn = autoRotate && p.DisplayWidth > p.DisplayHeight;
                     float w = turn ? p.DisplayHeight : p.DisplayWidth, h = turn ? p.DisplayWidth : p.DisplayHeight;
-                    float sc = Math.Min(m.Width / (w / 10f), m.Height / (h / 10f)) / 10f;
+                    float sc = Math.Min(m.Width / w, m.Height / h);
                     if (turn)
                     {
                         // a wide page lies on the sheet as a landscape printout does: a quarter turn anticlockwise, its top on the left
