@@ -2526,13 +2526,13 @@ namespace AvsDotNetGuiCtlSample
 
         private void showCoverPageMenuItem_Click(object sender, EventArgs e)
         {
-            // Turning the cover option on also forces two-up, because layouts below 2 (SINGLE and
+            // Turning the cover option on also forces two-up, because layouts below TWO (SINGLE and
             // CONTINUOUS) have no facing pages. Turning it off leaves the layout as it is.
             if (pdfPageViewCtrl1.ShowCoverPageDuringTwoUp == false)
             {
                 pdfPageViewCtrl1.ShowCoverPageDuringTwoUp = true;
                 // 見開きがオンになっていない場合は見開きページモードにする
-                if ((int)pdfPageViewCtrl1.PageLayout < 2)
+                if (pdfPageViewCtrl1.PageLayout < AvsDotNetGuiCtl.AvsPageLayout.AVS_PAGE_LAYOUT_TWO)
                     pdfPageViewCtrl1.PageLayout += 2;
             }
             else
