@@ -3089,20 +3089,20 @@ namespace AvsDotNetGuiCtlSample
         private bool SaveTextInfo(int pageNo, Rectangle rc, string filename)
         {
             ArrayList textList = pdfPageViewCtrl1.GetTextInfoInRect(pageNo, rc);     // TextInfo配列
-            using (StreamWriter sr = new StreamWriter(filename)){
+            using (StreamWriter sw = new StreamWriter(filename)){
                 for (int i = 0; i < textList.Count; i++){
                     AvsDotNetGuiCtl.AvsTextInfo ti = (AvsDotNetGuiCtl.AvsTextInfo)textList[i];
                     Rectangle rc_ti = (Rectangle)ti.Rect;
-                    sr.Write( i + ":");
-                    sr.Write(ti.Text + ":");
-                    sr.Write("(" + rc_ti.Left + "," + rc_ti.Top + ")-("
+                    sw.Write( i + ":");
+                    sw.Write(ti.Text + ":");
+                    sw.Write("(" + rc_ti.Left + "," + rc_ti.Top + ")-("
                         + rc_ti.Right + "," + rc_ti.Bottom + "):");
-                    sr.Write(ti.Baseline + ":");
-                    sr.Write(ti.FontSize + ":");
-                    sr.Write(ti.FontName);
-                    sr.WriteLine();
+                    sw.Write(ti.Baseline + ":");
+                    sw.Write(ti.FontSize + ":");
+                    sw.Write(ti.FontName);
+                    sw.WriteLine();
                 }
-                sr.Flush();
+                sw.Flush();
             }
             return true;
         }
@@ -3248,9 +3248,9 @@ namespace AvsDotNetGuiCtlSample
                                     strFile + "_2" + strExtension + "\n...\n";
                 // Button2 makes No the default, so Enter keeps the existing files. OverwritePrompt
                 // is off above because this message stands in for the per-file prompt.
-                DialogResult rShir = MessageBox.Show(strMessage, "確認ダイアログ", MessageBoxButtons.YesNo,
+                DialogResult answer = MessageBox.Show(strMessage, "確認ダイアログ", MessageBoxButtons.YesNo,
                                         MessageBoxIcon.Question, MessageBoxDefaultButton.Button2);
-                if (rShir == DialogResult.No)
+                if (answer == DialogResult.No)
                 {
                     return;
                 }
