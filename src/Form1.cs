@@ -3039,8 +3039,7 @@ namespace AvsDotNetGuiCtlSample
             {
                 // Runs on a left release in region mode. The left press supplies the other
                 // corner.
-                Point lp1 = (Point)point;
-                SaveRegionToFile(buttonDownPoint, lp1);
+                SaveRegionToFile(buttonDownPoint, (Point)point);
             }
             return 1;
         }
@@ -3181,8 +3180,7 @@ namespace AvsDotNetGuiCtlSample
             int nTop = Math.Min(nTopLeftY, nBottomRightY);
             int nWidth1 = Math.Abs(nTopLeftX - nBottomRightX);
             int nHeight1 = Math.Abs(nTopLeftY - nBottomRightY);
-            Rectangle rect1 = new Rectangle(nLeft, nTop, nWidth1, nHeight1);
-            return rect1;
+            return new Rectangle(nLeft, nTop, nWidth1, nHeight1);
         }
         /// <summary>
         /// Exports the dragged client rectangle from every page between the pages under the two
